@@ -1,4 +1,7 @@
 using UnityEngine;
+using System.IO;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 
 namespace AssemblyCSharp
 {
@@ -10,10 +13,34 @@ public static  class DataManager
 	
 	public static void SaveProgress()
 	{
+		Directory.CreateDirectory(Path.GetDirectoryName(SettingsFileName()));
+		File.WriteAllText(SettingsFileName(), JsonConvert.SerializeObject(Data));
 	}
 	
 	public static void LoadProgress()
 	{
+		// Objects and arrays become JSONObject and JSONArray; every other value is kept as its string.
+		object FromToken(JToken token)
+		{
+			if (token is JObject)
+			{
+				JSONObject obj = new JSONObject();
+				foreach (JProperty property in ((JObject)token).Properties())
+					obj[property.Name] = FromToken(property.Value);
+				return obj;
+			}
+			if (token is JArray)
+			{
+				JSONArray array = new JSONArray();
+				foreach (JToken item in (JArray)token)
+					array.Add(FromToken(item));
+				return array;
+			}
+			return (string)token;
+		}
+		
+		string text = File.Exists(SettingsFileName()) ? File.ReadAllText(SettingsFileName()) : defaults;
+		Data = (JSONObject)FromToken(JToken.Parse(text));
 	}
 	
 	
