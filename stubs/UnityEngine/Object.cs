@@ -80,6 +80,25 @@ namespace UnityEngine
 		}
 
 		/// <summary>
+		/// Every component of type T on the scene's objects.
+		/// </summary>
+		public static T[] FindObjectsOfType<T>() where T : Component
+		{
+			var found = new List<T>();
+			foreach (GameObject go in Engine.objects)
+			{
+				foreach (Component component in go.components)
+				{
+					if (component is T match)
+					{
+						found.Add(match);
+					}
+				}
+			}
+			return found.ToArray();
+		}
+
+		/// <summary>
 		/// Destroys at the end of the frame: a game object with its components and children, or
 		/// just the component given.
 		/// </summary>
