@@ -20,15 +20,47 @@ static class Stage
 	}
 
 	/// <summary>
-	/// An object at the position with a box collider of the given size and the component.
+	/// An object at the position with a renderer, a box collider of the given size and the component.
 	/// </summary>
 	public static T Box<T>(Vector3 position, float size = 20) where T : Component
 	{
 		var go = new GameObject(typeof(T).Name);
 		go.transform.position = position;
 		go.transform.localScale = new Vector3(size, size, 1);
+		go.AddComponent<Renderer>();
 		go.AddComponent<BoxCollider>();
 		return go.AddComponent<T>();
+	}
+
+	/// <summary>
+	/// A prefab of a text display, as ValueBase's OptionalTextPrefab.
+	/// </summary>
+	public static GameObject TextPrefab()
+	{
+		var text = new GameObject("text");
+		text.AddComponent<TextMesh>();
+		return Engine.MakePrefab(text);
+	}
+
+	/// <summary>
+	/// Standard output from now on, where the stand-in writes the sounds it plays.
+	/// </summary>
+	public static System.IO.StringWriter Listen()
+	{
+		var output = new System.IO.StringWriter();
+		System.Console.SetOut(output);
+		return output;
+	}
+
+	/// <summary>
+	/// Presses over a world position for one frame, then lets go for one frame.
+	/// </summary>
+	public static void Click(Vector3 world)
+	{
+		Point(world, true);
+		Engine.Frame();
+		Point(world, false);
+		Engine.Frame();
 	}
 
 	public static void Run(float seconds)
