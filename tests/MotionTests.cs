@@ -1,0 +1,65 @@
+using UnityEngine;
+using Xunit;
+
+public class MotionTests
+{
+	static T Make<T>(Vector3 position) where T : MonoBehaviour
+	{
+		GameObject go = new GameObject(typeof(T).Name);
+		go.AddComponent<Renderer>();
+		go.transform.position = position;
+		return go.AddComponent<T>();
+	}
+
+	[Fact]
+	public void MoversTurnCircleMapAndRiseAsTheirRatesSay()
+	{
+		Engine.Reset();
+		Make<Rotate>(new Vector3(0, 0, 0)).speed = 2;
+		Make<YRotate360>(new Vector3(0, 0, 0)).DegreesPerSecond = 90;
+		MoveinCircle circle = Make<MoveinCircle>(new Vector3(5, 5, 0));
+		circle.rad = 10;
+		circle.timeModifier = 0.25f;
+		sphericalrefmap map = Make<sphericalrefmap>(new Vector3(80, -60, 0));
+		Bounce bounce = Make<Bounce>(new Vector3(0, 0, 0));
+
+		Stage.Run(1);
+		Assert.Equal(90, Object.FindObjectsOfType<Rotate>()[0].transform.eulerAngles.z, 2);
+		Assert.Equal(90, Object.FindObjectsOfType<YRotate360>()[0].transform.eulerAngles.y, 2);
+		Assert.Equal(15, circle.transform.position.x, 3);
+		Assert.Equal(5, circle.transform.position.y, 3);
+		Assert.Equal(-0.1f, map.renderer.material.GetTextureOffset("_MainTex").x, 5);
+		Assert.Equal(0.1f, map.renderer.material.GetTextureOffset("_MainTex").y, 5);
+		Assert.True(bounce.transform.position.y > 1);
+	}
+
+	[Fact]
+	public void FloatersSwayFadeBetweenTheirLimitsAndWiggle()
+	{
+		Engine.Reset();
+		Finger_Float finger = Make<Finger_Float>(new Vector3(0, 0, 0));
+		Ghost_Float ghost = Make<Ghost_Float>(new Vector3(0, 0, 0));
+		ghost.minAlpha = 0.3f;
+		ghost.maxAlpha = 0.6f;
+		ghost.fadespeed = 0.05f;
+		ZRotateWiggle wiggle = Make<ZRotateWiggle>(new Vector3(0, 0, 0));
+		float lowest = 1, highest = 0, fingerLeft = 0, fingerRight = 0, lastZ = 0;
+		for (int frame = 0; frame < 150; frame++)
+		{
+			Engine.Frame();
+			float alpha = ghost.renderer.material.color.a;
+			lowest = System.Math.Min(lowest, alpha);
+			highest = System.Math.Max(highest, alpha);
+			fingerLeft = System.Math.Min(fingerLeft, finger.transform.position.x);
+			fingerRight = System.Math.Max(fingerRight, finger.transform.position.x);
+			float z = wiggle.transform.eulerAngles.z;
+			Assert.True(Mathf.Abs((z - lastZ + 540) % 360 - 180) <= 0.1001f);
+			lastZ = z;
+		}
+		Assert.Equal(0.3f, lowest, 5);
+		Assert.Equal(0.6f, highest, 5);
+		Assert.True(fingerRight - fingerLeft > 1 && fingerRight - fingerLeft < 30);
+		Assert.Equal(0, finger.transform.position.y);
+		Assert.NotEqual(0, lastZ);
+	}
+}
