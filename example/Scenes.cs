@@ -101,14 +101,7 @@ public static class Scenes
 	static void TipuDeng()
 	{
 		Camera_TipuDeng camera = Camera<Camera_TipuDeng>();
-		GameObject question = new GameObject("question");
-		Quad("card", question.transform, 0, 0, 1, 300, 240);
-		string[] names = { "TL", "TR", "BR", "BL" };
-		float[] x = { -70, 70, 70, -70 }, y = { 50, 50, -50, -50 };
-		for (int i = 0; i < names.Length; i++)
-		{
-			Button<ClickableRingFeedBack>(names[i], question.transform, x[i], y[i], 0, 80).OptionalTextPrefab = textPrefab;
-		}
+		GameObject question = Question(new[] { "TL", "TR", "BR", "BL" }, new float[] { -70, 70, 70, -70 }, new float[] { 50, 50, -50, -50 });
 		question.AddComponent<TipuDeng_Question>().baloonsPrefab = BalloonsPrefab();
 		camera.questionPrefab = Engine.MakePrefab(question);
 		BackButton();
@@ -117,18 +110,23 @@ public static class Scenes
 	static void TipuWene()
 	{
 		Camera_TipuWene camera = Camera<Camera_TipuWene>();
-		GameObject question = new GameObject("question");
-		Quad("card", question.transform, 0, 0, 1, 300, 240);
-		string[] names = { "TOP", "BL", "BR" };
-		float[] x = { 80, 20, 110 }, y = { 50, -60, -60 };
-		for (int i = 0; i < names.Length; i++)
-		{
-			Button<ClickableRingFeedBack>(names[i], question.transform, x[i], y[i], 0, 70).OptionalTextPrefab = textPrefab;
-		}
+		GameObject question = Question(new[] { "TOP", "BL", "BR" }, new float[] { 80, 20, 110 }, new float[] { 50, -60, -60 });
 		Button<Alphabe_PictureClick>("PIC", question.transform, -80, 0, 0, 120).images = LetterImages();
 		question.AddComponent<TipuWene_Question>().baloonsPrefab = BalloonsPrefab();
 		camera.questionPrefab = Engine.MakePrefab(question);
 		BackButton();
+	}
+
+	// A question card with a ring button for each letter, each with a text display.
+	static GameObject Question(string[] names, float[] x, float[] y)
+	{
+		GameObject question = new GameObject("question");
+		Quad("card", question.transform, 0, 0, 1, 300, 240);
+		for (int i = 0; i < names.Length; i++)
+		{
+			Button<ClickableRingFeedBack>(names[i], question.transform, x[i], y[i], 0, 70).OptionalTextPrefab = textPrefab;
+		}
+		return question;
 	}
 
 	static GameObject BalloonsPrefab()
