@@ -61,9 +61,13 @@ public static class Program
 		float bestDistance = float.MaxValue;
 		foreach (Transform transform in UnityEngine.Object.FindObjectsOfType<Transform>())
 		{
+			if (transform.name != name)
+			{
+				continue;
+			}
 			Vector3 screen = Camera.main.WorldToScreenPoint(transform.position);
 			float distance = Math.Abs(screen.x - middle.x) + Math.Abs(screen.y - middle.y);
-			if (transform.name == name && distance < bestDistance)
+			if (distance < bestDistance)
 			{
 				best = screen;
 				bestDistance = distance;
@@ -115,12 +119,12 @@ public static class Program
 		Console.WriteLine(Application.loadedLevelName);
 		foreach (Renderer renderer in UnityEngine.Object.FindObjectsOfType<Renderer>())
 		{
-			TextMesh text = renderer.GetComponent<TextMesh>();
-			Texture picture = renderer.sharedMaterial == null ? null : renderer.sharedMaterial.GetTexture("_MainTex");
 			if (!renderer.enabled)
 			{
 				continue;
 			}
+			TextMesh text = renderer.GetComponent<TextMesh>();
+			Texture picture = renderer.sharedMaterial == null ? null : renderer.sharedMaterial.GetTexture("_MainTex");
 			if (text != null && !string.IsNullOrWhiteSpace(text.text))
 			{
 				Transform owner = renderer.transform.parent == null ? renderer.transform : renderer.transform.parent;

@@ -48,9 +48,7 @@ public static class Scenes
 		string[] games = { "Alphabe", "TipuDeng", "TipuWene" };
 		for (int i = 0; i < games.Length; i++)
 		{
-			ClickableRingFeedBack button = Button<ClickableRingFeedBack>("Button" + games[i], null, -140 + 140 * i, -20, 0, 100);
-			button.gotoSceneWhenClicked = games[i];
-			Picture(button.gameObject, games[i]);
+			SceneButton("Button" + games[i], null, -140 + 140 * i, -20, 0, 100, games[i], games[i]);
 		}
 	}
 
@@ -133,8 +131,8 @@ public static class Scenes
 	{
 		GameObject root = new GameObject("balloons");
 		root.transform.position = new Vector3(0, 0, -30);
-		Picture(Button<ClickableRingFeedBack>("back", root.transform, -80, -100, -30, 60).gameObject, "back").GetComponent<ClickableRingFeedBack>().gotoSceneWhenClicked = "Title";
-		Picture(Button<ClickableRingFeedBack>("again", root.transform, 80, -100, -30, 60).gameObject, "again");
+		SceneButton("back", root.transform, -80, -100, -30, 60, "Title", "back");
+		SceneButton("again", root.transform, 80, -100, -30, 60, "", "again");
 		Balloons balloons = root.AddComponent<Balloons>();
 		balloons.baloonPrefab = Engine.MakePrefab(Quad("balloon", null, 0, -150, 0, 30, 40));
 		balloons.balloonTextures = new Texture[4];
@@ -147,9 +145,15 @@ public static class Scenes
 
 	static void BackButton()
 	{
-		ClickableRingFeedBack back = Button<ClickableRingFeedBack>("ButtonBack", null, -170, 120, -20, 40);
-		back.gotoSceneWhenClicked = "Title";
-		Picture(back.gameObject, "back");
+		SceneButton("ButtonBack", null, -170, 120, -20, 40, "Title", "back");
+	}
+
+	// A ring button with a picture, which loads the scene (if any) when its ring has grown.
+	static void SceneButton(string name, Transform parent, float x, float y, float z, float size, string scene, string picture)
+	{
+		ClickableRingFeedBack button = Button<ClickableRingFeedBack>(name, parent, x, y, z, size);
+		button.gotoSceneWhenClicked = scene;
+		Picture(button.gameObject, picture);
 	}
 
 	// The scene's camera with its script and the black fader in front of the view.

@@ -45,9 +45,8 @@ public class DisplayTests
 	public void SkinShowsTheCellOfTheValueAndHidesOtherValues()
 	{
 		Engine.Reset();
-		GameObject go = new GameObject("skin");
-		go.AddComponent<Renderer>();
-		ValueBase value = go.AddComponent<ValueBase>();
+		ValueBase value = Stage.Quad<ValueBase>(new Vector3(0, 0, 0));
+		GameObject go = value.gameObject;
 		Skinable skin = go.AddComponent<Skinable>();
 		skin.SkinSet = new Material();
 		skin.defaultRow = 2;
@@ -78,9 +77,8 @@ public class DisplayTests
 	public void AnimationStepsAndWrapsOrStopsAfterItsRepeatsUntilPlayedAgain()
 	{
 		Engine.Reset();
-		GameObject go = new GameObject("animation");
-		go.AddComponent<Renderer>();
-		TextureAnimation animation = go.AddComponent<TextureAnimation>();
+		TextureAnimation animation = Stage.Quad<TextureAnimation>(new Vector3(0, 0, 0));
+		GameObject go = animation.gameObject;
 		animation.frames = 4;
 		animation.frameDelay = 0.1f;
 		animation.loop = false;

@@ -3,25 +3,17 @@ using Xunit;
 
 public class MotionTests
 {
-	static T Make<T>(Vector3 position) where T : MonoBehaviour
-	{
-		GameObject go = new GameObject(typeof(T).Name);
-		go.AddComponent<Renderer>();
-		go.transform.position = position;
-		return go.AddComponent<T>();
-	}
-
 	[Fact]
 	public void MoversTurnCircleMapAndRiseAsTheirRatesSay()
 	{
 		Engine.Reset();
-		Make<Rotate>(new Vector3(0, 0, 0)).speed = 2;
-		Make<YRotate360>(new Vector3(0, 0, 0)).DegreesPerSecond = 90;
-		MoveinCircle circle = Make<MoveinCircle>(new Vector3(5, 5, 0));
+		Stage.Quad<Rotate>(new Vector3(0, 0, 0)).speed = 2;
+		Stage.Quad<YRotate360>(new Vector3(0, 0, 0)).DegreesPerSecond = 90;
+		MoveinCircle circle = Stage.Quad<MoveinCircle>(new Vector3(5, 5, 0));
 		circle.rad = 10;
 		circle.timeModifier = 0.25f;
-		sphericalrefmap map = Make<sphericalrefmap>(new Vector3(80, -60, 0));
-		Bounce bounce = Make<Bounce>(new Vector3(0, 0, 0));
+		sphericalrefmap map = Stage.Quad<sphericalrefmap>(new Vector3(80, -60, 0));
+		Bounce bounce = Stage.Quad<Bounce>(new Vector3(0, 0, 0));
 
 		Stage.Run(1);
 		Assert.Equal(90, Object.FindObjectsOfType<Rotate>()[0].transform.eulerAngles.z, 2);
@@ -37,12 +29,12 @@ public class MotionTests
 	public void FloatersSwayFadeBetweenTheirLimitsAndWiggle()
 	{
 		Engine.Reset();
-		Finger_Float finger = Make<Finger_Float>(new Vector3(0, 0, 0));
-		Ghost_Float ghost = Make<Ghost_Float>(new Vector3(0, 0, 0));
+		Finger_Float finger = Stage.Quad<Finger_Float>(new Vector3(0, 0, 0));
+		Ghost_Float ghost = Stage.Quad<Ghost_Float>(new Vector3(0, 0, 0));
 		ghost.minAlpha = 0.3f;
 		ghost.maxAlpha = 0.6f;
 		ghost.fadespeed = 0.05f;
-		ZRotateWiggle wiggle = Make<ZRotateWiggle>(new Vector3(0, 0, 0));
+		ZRotateWiggle wiggle = Stage.Quad<ZRotateWiggle>(new Vector3(0, 0, 0));
 		float lowest = 1, highest = 0, fingerLeft = 0, fingerRight = 0, lastZ = 0;
 		for (int frame = 0; frame < 150; frame++)
 		{

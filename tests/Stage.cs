@@ -24,11 +24,19 @@ static class Stage
 	/// </summary>
 	public static T Box<T>(Vector3 position, float size = 20) where T : Component
 	{
+		BoxCollider box = Quad<BoxCollider>(position);
+		box.transform.localScale = new Vector3(size, size, 1);
+		return box.gameObject.AddComponent<T>();
+	}
+
+	/// <summary>
+	/// An object at the position with a renderer and the component.
+	/// </summary>
+	public static T Quad<T>(Vector3 position) where T : Component
+	{
 		var go = new GameObject(typeof(T).Name);
 		go.transform.position = position;
-		go.transform.localScale = new Vector3(size, size, 1);
 		go.AddComponent<Renderer>();
-		go.AddComponent<BoxCollider>();
 		return go.AddComponent<T>();
 	}
 

@@ -171,13 +171,13 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// The first live component of type T, a subclass included.
+		/// The first component of type T, a subclass included; destroyed ones are no longer listed.
 		/// </summary>
 		public T GetComponent<T>() where T : Component
 		{
 			foreach (Component component in components)
 			{
-				if (component is T found && !component.destroyed)
+				if (component is T found)
 				{
 					return found;
 				}
