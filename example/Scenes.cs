@@ -84,14 +84,12 @@ public static class Scenes
 	static void Alphabe()
 	{
 		Camera_Alphabe camera = Camera<Camera_Alphabe>();
-		// Camera_Alphabe compares the truncated x of the pads, which only meets a side point
-		// that is not a whole number; hence the half unit.
-		GameObject pad = Quad("pad", null, 0.5f, 0, 0, 240, 300);
+		GameObject pad = Quad("pad", null, 0, 0, 0, 240, 300);
 		pad.AddComponent<Alphabe_ScrolPad>();
-		Alphabe_PictureClick picture = Button<Alphabe_PictureClick>("picture", pad.transform, 0.5f, 40, -1, 170, 150);
+		Alphabe_PictureClick picture = Button<Alphabe_PictureClick>("picture", pad.transform, 0, 40, -1, 170, 150);
 		picture.images = LetterImages();
 		picture.OptionalTextPrefab = textPrefab;
-		Button<ClickableValue>("letter", pad.transform, 0.5f, -100, -1, 80, 60).OptionalTextPrefab = textPrefab;
+		Button<ClickableValue>("letter", pad.transform, 0, -100, -1, 80, 60).OptionalTextPrefab = textPrefab;
 		camera.scrollerPrefab = Engine.MakePrefab(pad);
 		BackButton();
 	}

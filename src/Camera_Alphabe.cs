@@ -25,16 +25,16 @@ public class Camera_Alphabe : Camera_Base
 		
 		Alphabe_ScrolPad mid_Pad = pads[1];
 		
-		// Positions are compared after truncation to int, so an arrival counts once the pad is
-		// within the same whole unit as the target; the Lerp alone never lands exactly.
-		if ((int)mid_Pad.transform.position.x == (int)leftpoint.x)
+		// An arrival counts once the pad is within a unit of the target; the Lerp alone never
+		// lands exactly.
+		if (Mathf.Abs(mid_Pad.transform.position.x - leftpoint.x) < 1)
 		{
 			currentletterIndex++;
 			// Reaching the left point means the next letter is centred, so the index advances and
 			// the pads snap back and are relabelled.
 			ResetPadPosition();
 		}
-		if ((int)mid_Pad.transform.position.x == (int)rightpoint.x)
+		if (Mathf.Abs(mid_Pad.transform.position.x - rightpoint.x) < 1)
 		{
 			currentletterIndex--;
 			ResetPadPosition();

@@ -159,9 +159,7 @@ public class DynamicTextBox : MonoBehaviour {
 					finalSplice = finalSplice + string.Empty + word+ "\n";
 				}else{
 					word.Replace("\n", string.Empty);
-					// The counter restarts at zero rather than at the moved word's length, so the
-					// next line may hold one word more than the limit.
-					lineStep = 0;
+					lineStep = word.Length+1;
 					finalSplice = finalSplice + "\n" + word+ " ";
 				}
 				
@@ -653,9 +651,9 @@ public class DynamicTextBox : MonoBehaviour {
 		}
 
 		width = textMesh.renderer.bounds.size.x;
-		// The box is at least two button heights wide so the buttons fit when the text is short.
-		if(width < ButtonsAreaSize.y * 2){
-			width = ButtonsAreaSize.y * 2;
+		// The box is at least two button widths wide so the buttons fit when the text is short.
+		if(width < ButtonsAreaSize.x * 2){
+			width = ButtonsAreaSize.x * 2;
 		}
 		
 		height = textMesh.renderer.bounds.size.y+ButtonsAreaSize.y;

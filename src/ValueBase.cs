@@ -188,8 +188,8 @@ public class ValueBase : MonoBehaviour {
 				identify++;	
 			}
 			
-			// On certain counts, make the scale bigger, then re-set it to the old.
-			if(identify==1||identify==3||identify==5)
+			// On counts 2, 4 and 6, make the scale bigger, then re-set it to the old.
+			if(identify==2||identify==4||identify==6)
 			{
 				// Only x and y grow; a scale of (1,1,1) becomes (1.2,1.2,1).
 				transform.localScale = new Vector3(oldIdentifyScale.x*1.2f,

@@ -29,15 +29,18 @@ public class DisplayTests
 
 		value.transform.localScale = new Vector3(2, 2, 2);
 		value.Identify();
+		int pulses = 0;
 		bool enlarged = false;
 		for (int frame = 0; frame < 100; frame++)
 		{
 			Engine.Frame();
 			Vector3 scale = value.transform.localScale;
-			enlarged |= scale.x == 2.4f && scale.y == 2.4f && scale.z == 2;
+			if (!enlarged && scale.x == 2.4f && scale.y == 2.4f && scale.z == 2)
+				pulses++;
+			enlarged = scale.x == 2.4f;
 			Assert.True(scale.x == 2 || scale.x == 2.4f);
 		}
-		Assert.True(enlarged);
+		Assert.Equal(3, pulses);
 		Assert.Equal(2, value.transform.localScale.x);
 	}
 

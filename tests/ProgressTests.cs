@@ -16,11 +16,13 @@ public class ProgressTests
 
 		DataManager.Data.put("stars", 3);
 		DataManager.Data["levels"] = new JSONArray { "1", "0", "true" };
+		DataManager.Data.put("played", "2024-05-01T10:00:00");
 		DataManager.SaveProgress();
 		DataManager.Data = null;
 		DataManager.LoadProgress();
 
 		Assert.Equal("3", DataManager.Data["stars"]);
+		Assert.Equal("2024-05-01T10:00:00", DataManager.Data["played"]);
 		var levels = (JSONArray)DataManager.Data["levels"];
 		Assert.Equal(new[] { "1", "0", "true" }, levels.ToStringArray());
 		Assert.Equal(new[] { true, false, true }, levels.ToBoolArray());

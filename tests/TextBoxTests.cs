@@ -55,6 +55,7 @@ public class TextBoxTests
 		Stage.Camera<MainCameraPick>();
 		var listener = new Listener();
 		DynamicTextBox box = Box(DynamicTextBox.DialogueOptions.YESNO, listener);
+		box.Text = "Sure?";
 		box.displayDelay = 0.5f;
 		box.displaySound = new AudioClip("show", 0.1f);
 		var output = Stage.Listen();
@@ -65,7 +66,8 @@ public class TextBoxTests
 		Stage.Run(0.2f);
 		Assert.True(middle.renderer.enabled);
 		Assert.Contains("sound show", output.ToString());
-		Assert.Equal("one two three \nfour five six seven ", Object.FindObjectsOfType<TextMesh>().Single().text);
+		Assert.Equal("Sure? ", Object.FindObjectsOfType<TextMesh>().Single().text);
+		Assert.Equal("one two three \nfour five six \nseven ", box.FormatString("one two three four five six seven", 10));
 
 		Stage.Run(0.5f);
 		Stage.Click(Button(0).position);

@@ -40,7 +40,7 @@ public static  class DataManager
 		}
 		
 		string text = File.Exists(SettingsFileName()) ? File.ReadAllText(SettingsFileName()) : defaults;
-		Data = (JSONObject)FromToken(JToken.Parse(text));
+		Data = (JSONObject)FromToken(JToken.ReadFrom(new JsonTextReader(new StringReader(text)) { DateParseHandling = DateParseHandling.None }));
 	}
 	
 	
