@@ -27,7 +27,7 @@ public class Balloons : MonoBehaviour {
 		{
 			Transform go = ((GameObject)Instantiate(baloonPrefab)).transform;
 			// The index is 0..3, so balloonTextures needs at least four entries.
-			go.renderer.material.SetTexture("_MainTex",balloonTextures[ (int)(Random.value * 4)]);
+			go.renderer.material.SetTexture("_MainTex",balloonTextures[Random.Range(0, 4)]);
 			go.position = new Vector3(-50 + Random.value * 100, go.position.y, transform.position.z + 2);
 			baloons.Add(go);
 			baloonReleaseTimer = Time.time + 0.25f;

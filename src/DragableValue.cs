@@ -108,9 +108,10 @@ public class DragableValue : ValueBase {
 		
 		base.Start();
 		
-		// Uses the first frame's deltaTime as a fixed easing fraction for the object's whole life.
-		AutoMoveSmoothFactorX = 10*Time.deltaTime;
-		AutoMoveSmoothFactorY = 10*Time.deltaTime;
+		// Uses the first frame's deltaTime as a fixed easing fraction for the object's whole life,
+		// at most the whole gap so a slow first frame cannot overshoot.
+		AutoMoveSmoothFactorX = Mathf.Min(1, 10*Time.deltaTime);
+		AutoMoveSmoothFactorY = Mathf.Min(1, 10*Time.deltaTime);
 		
 		boundaries = base.GetComponent<Boundaries>();
 		

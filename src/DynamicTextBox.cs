@@ -91,14 +91,14 @@ public class DynamicTextBox : MonoBehaviour {
 
 	public string Text {
 		get {
-			// Reading Text always returns the wrapped form, while the setter stores the raw
-			// string, so text set after Start shows unwrapped until Text is read and assigned
-			// again.
+			// Reading Text always returns the wrapped form; the setter stores the raw string and
+			// shows it wrapped.
 			return this.FormatString (initialText, this.maxCharsOnLine);
 		}
 		set {
 			this.textMesh = this.GetTextMesh();
-			this.textMesh.text = this.initialText  = value;
+			this.initialText  = value;
+			this.textMesh.text = this.Text;
 		}
 	}
 

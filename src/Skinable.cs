@@ -23,6 +23,8 @@ public class Skinable : MonoBehaviour
 	
 	private bool hasInit;
 	
+	private Material skinCopy;
+	
 	// Use this for initialization
 	void Start () 
 	{
@@ -122,8 +124,12 @@ public class Skinable : MonoBehaviour
 		defaultIndex = index;
 		
 		// Reading renderer.material after assigning gives this renderer its own instance, so the
-		// scale, offset and colour do not touch other users of SkinSet.
-		renderer.material = SkinSet;
+		// scale, offset and colour do not touch other users of SkinSet; it is made once and kept.
+		if(skinCopy == null)
+		{
+			renderer.material = SkinSet;
+			skinCopy = renderer.material;
+		}
 		
 		Vector2 uvScale = new Vector2((float)celSizeX/(float)textureSizeX, (float)celSizeY/(float)textureSizeY);
 		renderer.material.SetTextureScale("_MainTex", uvScale);

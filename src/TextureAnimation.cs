@@ -106,10 +106,11 @@ public class TextureAnimation : MonoBehaviour
 			}
 		}
 		
-		// Wrapping counts one repeat and restarts the gap timer.
+		// Wrapping counts one repeat and restarts the gap timer; a loop waits out its gap again.
 		if(currentFrame >= frames)
 		{
 			currentFrame = 0;
+			if(loop) isPlaying = false;
 			gaptimer = Time.realtimeSinceStartup;
 			repeat ++;
 		}

@@ -43,7 +43,7 @@ public class TipuDeng_Question : MonoBehaviour
 		
 		
 		// Seeded from the clock so the question order differs between rounds.
-		Random.seed = DateTime.Now.Minute * DateTime.Now.Second;
+		Random.seed = DateTime.Now.Minute * 60 + DateTime.Now.Second;
 		letterButtons[0] = transform.FindChild("TL").GetComponent<ClickableRingFeedBack>();
 		letterButtons[1] = transform.FindChild("TR").GetComponent<ClickableRingFeedBack>();
 		letterButtons[2] =  transform.FindChild("BR").GetComponent<ClickableRingFeedBack>();
@@ -73,8 +73,8 @@ public class TipuDeng_Question : MonoBehaviour
 		// 100 random swaps shuffle the question order; equal indices leave it unchanged.
 		for (int i = 0; i < 100; i++)
 		{
-			int idx1 = (int)(Random.value * questions.Count);
-			int idx2 = (int)(Random.value *  questions.Count);
+			int idx1 = Random.Range(0, questions.Count);
+			int idx2 = Random.Range(0, questions.Count);
 			
 			string[] temp = new string[4];
 			
@@ -189,7 +189,7 @@ public class TipuDeng_Question : MonoBehaviour
 		{
 			// Picks from the current group's four letters, so it always ends because each group
 			// holds four distinct letters.
-			letter = questions[currentQuestion][(int)(Random.value * questions[currentQuestion].Length)];
+			letter = questions[currentQuestion][Random.Range(0, questions[currentQuestion].Length)];
 
 			bool keyisOK = true;
 			foreach(string g in anythingButThese)
@@ -213,7 +213,7 @@ public class TipuDeng_Question : MonoBehaviour
 		
 		string right = questions[currentQuestion][0];
 		// Position 0..3 of the right answer among the four buttons.
-		int random = (int)(Random.value * 4);
+		int random = Random.Range(0, 4);
 		extractedKeys.Add(right);
 		
 		
@@ -231,7 +231,7 @@ public class TipuDeng_Question : MonoBehaviour
 				
 				// Gives 1..7 for correct sounds and 1..9 for error sounds below, so the range
 				// checks never throw.
-				int rndom = (int)(Random.value * 7) + 1;
+				int rndom = Random.Range(1, 8);
 				if (rndom > 7 || rndom < 1)
 				{
 					throw new Exception("sound not found " + rndom);
@@ -249,7 +249,7 @@ public class TipuDeng_Question : MonoBehaviour
 				extractedKeys.Add(notthis);
 				l.categoryID = 0;
 				
-				int rndom = (int)(Random.value * 9) + 1;
+				int rndom = Random.Range(1, 10);
 				if (rndom > 9 || rndom < 1)
 				{
 					throw new Exception("sound not found " + rndom);

@@ -30,9 +30,8 @@ public class TipuWene_Question : MonoBehaviour
 	{
 		rotateState = TipuWene_Question.STATES.MAKENEWQUESTION;
 		
-		// Seed is minute times second, so any time with minute or second zero gives seed 0 and the
-		// same question order.
-		Random.seed = System.DateTime.Now.Minute * System.DateTime.Now.Second;
+		// Seeded from the second of the hour, so the question order differs between rounds.
+		Random.seed = System.DateTime.Now.Minute * 60 + System.DateTime.Now.Second;
 		
 		letterButtons[0] = transform.FindChild("TOP").GetComponent<ClickableRingFeedBack>();
 		letterButtons[1] = transform.FindChild("BL").GetComponent<ClickableRingFeedBack>();
@@ -57,12 +56,11 @@ public class TipuWene_Question : MonoBehaviour
 			questions.Add(A);
 		}
 		
-		// Shuffle by 100 random pair swaps; Random.value can reach 1.0, which would make an index
-		// equal to Count.
+		// Shuffle by 100 random pair swaps.
 		for(int i =0;i<100;++i)
 		{
-			int q = (int)(Random.value*questions.Count);
-			int to = (int)(Random.value*questions.Count);
+			int q = Random.Range(0, questions.Count);
+			int to = Random.Range(0, questions.Count);
 			string[] f = new string[3];
 			f = questions[q];
 			questions[q] = questions[to];
@@ -181,7 +179,7 @@ public class TipuWene_Question : MonoBehaviour
 		
 		while (!res)
 		{
-			ret = questions[currentQuestion][(int)(Random.value *(questions[currentQuestion].Length) )];
+			ret = questions[currentQuestion][Random.Range(0, questions[currentQuestion].Length)];
 			
 			bool notFound = true;
 			foreach(string notList in anythingButThese)
@@ -201,8 +199,7 @@ public class TipuWene_Question : MonoBehaviour
 		List<string> noRepeat = new List<string>();
 		
 		string letter = questions[currentQuestion][0];
-		// Random.value of exactly 1.0 would give 3, leaving no button correct for that question.
-		int correctButtonIndex = (int)(Random.value*3f);
+		int correctButtonIndex = Random.Range(0, 3);
 		noRepeat.Add(letter);
 		
 		int texureLoadIndex = 0;
@@ -219,7 +216,7 @@ public class TipuWene_Question : MonoBehaviour
 				bu.categoryID = 1;
 				
 				// Picks clip 1 to 7; audio/correct holds clips named by number.
-				int randomCorrectSound = (int)(Random.value*(7))+1;
+				int randomCorrectSound = Random.Range(1, 8);
 					// Debug temp check
 				if (randomCorrectSound > 7 || randomCorrectSound < 1) throw new System.Exception("sound not found " + randomCorrectSound);
 				
@@ -234,7 +231,7 @@ public class TipuWene_Question : MonoBehaviour
 				bu.categoryID = 0;
 				
 				// Picks clip 1 to 9 from audio/error.
-				int randomWrongSound = (int)(Random.value*(9))+1;
+				int randomWrongSound = Random.Range(1, 10);
 				// Debug temp check
 				if (randomWrongSound >9 || randomWrongSound < 1) throw new System.Exception("sound not found " + randomWrongSound);
 				

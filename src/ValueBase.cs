@@ -312,7 +312,9 @@ public class ValueBase : MonoBehaviour {
 	
 	public void Identify()
 	{
-		// Restarts the pulse from count 1; the step timer is left as it was.
+		// Restarts the pulse from count 1 at the size saved before it; the step timer is left as it
+		// was.
+		if(identify>1) transform.localScale = oldIdentifyScale;
 		identify = 1;
 	}
 	

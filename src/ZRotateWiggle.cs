@@ -33,9 +33,9 @@ public class ZRotateWiggle : MonoBehaviour {
 		
 		float normalfreq = frequency * Time.deltaTime;
 		float normalfreqfrompersec = sampleRate * Time.deltaTime;
-		// deltaTime cancels out, leaving 3.142 * t3 * frequency / sampleRate; the defaults give
-		// 3.9275 * t3.
-		float cosarg = ((3.142f) * t3 * normalfreq) / normalfreqfrompersec;
+		// deltaTime would cancel out, and a frame of zero time would divide zero by zero, so the
+		// argument is 3.142 * t3 * frequency / sampleRate; the defaults give 3.9275 * t3.
+		float cosarg = ((3.142f) * t3 * frequency) / sampleRate;
 		
 		// Adds to the current angle every frame, so each frame moves up to spreadR (0.1 degree).
 		rotz = rotz + Mathf.Cos(cosarg) * spreadR;

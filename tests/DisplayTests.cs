@@ -42,6 +42,13 @@ public class DisplayTests
 		}
 		Assert.Equal(3, pulses);
 		Assert.Equal(2, value.transform.localScale.x);
+
+		value.Identify();
+		Engine.Frame();
+		Assert.Equal(2.4f, value.transform.localScale.x);
+		value.Identify();
+		Stage.Run(2);
+		Assert.Equal(2, value.transform.localScale.x);
 	}
 
 	[Fact]
@@ -56,6 +63,8 @@ public class DisplayTests
 		value.ItemValue = 4;
 		Engine.Frame();
 		Material material = go.renderer.material;
+		Engine.Frame();
+		Assert.Same(material, go.renderer.material);
 		Assert.Equal(100 / 1024f, material.GetTextureScale("_MainTex").x, 5);
 		Assert.Equal(3 * 100 / 1024f, material.GetTextureOffset("_MainTex").x, 5);
 		Assert.Equal((1024 - 300) / 1024f, material.GetTextureOffset("_MainTex").y, 5);
@@ -111,5 +120,15 @@ public class DisplayTests
 			}
 		}
 		Assert.Contains("3012301", seen.ToString());
+
+		animation.sequenceGapMin = animation.sequenceGapMax = 1;
+		int atStart = 0, last = 0;
+		for (int frame = 0; frame < 200; frame++)
+		{
+			Engine.Frame();
+			atStart += animation.currentFrame == 0 ? 1 : 0;
+			last = System.Math.Max(last, animation.currentFrame);
+		}
+		Assert.True(atStart > 100 && last == 3, atStart + " " + last);
 	}
 }

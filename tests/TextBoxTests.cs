@@ -67,7 +67,9 @@ public class TextBoxTests
 		Assert.True(middle.renderer.enabled);
 		Assert.Contains("sound show", output.ToString());
 		Assert.Equal("Sure? ", Object.FindObjectsOfType<TextMesh>().Single().text);
-		Assert.Equal("one two three \nfour five six \nseven ", box.FormatString("one two three four five six seven", 10));
+		box.maxCharsOnLine = 10;
+		box.Text = "one two three four five six seven";
+		Assert.Equal("one two three \nfour five six \nseven ", Object.FindObjectsOfType<TextMesh>().Single().text);
 
 		Stage.Run(0.5f);
 		Stage.Click(Button(0).position);

@@ -183,6 +183,11 @@ namespace UnityEngine
 		{
 			return Math.Abs(f);
 		}
+
+		public static float Min(float a, float b)
+		{
+			return Math.Min(a, b);
+		}
 	}
 
 	public static class Random
@@ -200,6 +205,14 @@ namespace UnityEngine
 		public static float value
 		{
 			get { return generator.Next(1 << 24) / (float)(1 << 24); }
+		}
+
+		/// <summary>
+		/// A whole number from min up to, but not including, max.
+		/// </summary>
+		public static int Range(int min, int max)
+		{
+			return min + (int)(value * (max - min));
 		}
 	}
 }
