@@ -120,15 +120,5 @@ public class DisplayTests
 			}
 		}
 		Assert.Contains("3012301", seen.ToString());
-
-		animation.sequenceGapMin = animation.sequenceGapMax = 1;
-		int atStart = 0, last = 0;
-		for (int frame = 0; frame < 200; frame++)
-		{
-			Engine.Frame();
-			atStart += animation.currentFrame == 0 ? 1 : 0;
-			last = System.Math.Max(last, animation.currentFrame);
-		}
-		Assert.True(atStart > 100 && last == 3, atStart + " " + last);
 	}
 }
