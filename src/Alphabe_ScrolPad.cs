@@ -46,13 +46,13 @@ public class Alphabe_ScrolPad : MonoBehaviour {
 		// Visibility covers this object, its children and grandchildren only; deeper descendants
 		// are left unchanged.
 		set { isVisible = value; 
-			  foreach(Transform childObject in transform)
+			  foreach(Transform child in transform)
 				{
-					childObject.renderer.enabled = isVisible;
+					child.renderer.enabled = isVisible;
 					
-					foreach(Transform childObject2 in childObject)
+					foreach(Transform grandchild in child)
 					{
-					childObject2.renderer.enabled = isVisible;
+					grandchild.renderer.enabled = isVisible;
 					}
 				}
 			transform.renderer.enabled = isVisible;

@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class ClickableRingFeedBack : ClickableValue {
 
-	float speed3duS = 60;
+	float scaleSpeed = 60;
 	
 	List<Transform> particles;
 	
@@ -87,7 +87,7 @@ public class ClickableRingFeedBack : ClickableValue {
 				
 			// Unparented while scaling so the parent's scale does not affect the ring's growth.
 			p.parent = null;
-			p.localScale = Vector3.MoveTowards(p.localScale,maxScale,speed3duS * Time.deltaTime);
+			p.localScale = Vector3.MoveTowards(p.localScale,maxScale,scaleSpeed * Time.deltaTime);
 			
 			float alpha = 1 - p.localScale.x / maxScale.x;
 			

@@ -59,12 +59,12 @@ public class DragableValue : ValueBase {
 	
 	public bool magnetLatch = false;
 	
-	bool returnOnDragRelease2 = false;
-	bool destroyOnDragRelease2 = false;
+	bool pendingReturn = false;
+	bool pendingDestroy = false;
 	
 	public void BlockDestroyOnDragRelease()
 	{
-		destroyOnDragRelease = destroyOnDragRelease2  = false;
+		destroyOnDragRelease = pendingDestroy  = false;
 	}
 	
 	public bool MagnetLatch
@@ -212,23 +212,23 @@ public class DragableValue : ValueBase {
 			scalex = AutoMoveSmoothFactorX;
 			scaley = AutoMoveSmoothFactorY;
 			
-			if (returnOnDragRelease2 && !overrideDragControler && !isInContainer)
+			if (pendingReturn && !overrideDragControler && !isInContainer)
 			{
 				AutoMoveToPosition = savedPosition;
-				returnOnDragRelease2 = false;
+				pendingReturn = false;
 			}
 			
-			// Destroy happens the frame after release, because the second flags are set only after
+			// Destroy happens the frame after release, because the pending flags are set only after
 			// these checks.
-			if (destroyOnDragRelease2 && !overrideDragControler && !isInContainer && hasBeenDraggedAtLeastOnce)
+			if (pendingDestroy && !overrideDragControler && !isInContainer && hasBeenDraggedAtLeastOnce)
 			{
 				Destroy(this.gameObject);
-				destroyOnDragRelease2 = false;
+				pendingDestroy = false;
 				Debug.Log("Removed");
 			}
 			
-			if (returnOnDragRelease) returnOnDragRelease2 = true;
-			if (destroyOnDragRelease) destroyOnDragRelease2 = true;
+			if (returnOnDragRelease) pendingReturn = true;
+			if (destroyOnDragRelease) pendingDestroy = true;
 			
 			soundlatch = false; //reset the sound
 			
@@ -259,13 +259,13 @@ public class DragableValue : ValueBase {
 		{
 			if (smoothMovingActive )
 			{
-				Vector3 movement2 = new Vector3( (SmoothMoveToPosition.x - transform.position.x  )*AutoMoveSmoothFactorX,( SmoothMoveToPosition.y - transform.position.y)*AutoMoveSmoothFactorY, 0 );
+				Vector3 smoothMovement = new Vector3( (SmoothMoveToPosition.x - transform.position.x  )*AutoMoveSmoothFactorX,( SmoothMoveToPosition.y - transform.position.y)*AutoMoveSmoothFactorY, 0 );
 			
-				transform.position = new Vector3(transform.position.x +movement2.x,  transform.position.y+movement2.y, transform.position.z);
+				transform.position = new Vector3(transform.position.x +smoothMovement.x,  transform.position.y+smoothMovement.y, transform.position.z);
 				
 				// Stops smooth movement once both steps fall under 0.001.
-				if (movement2.x > -0.001f && movement2.x < 0.001f )
-				if (movement2.y > -0.001f && movement2.y < 0.001f )
+				if (smoothMovement.x > -0.001f && smoothMovement.x < 0.001f )
+				if (smoothMovement.y > -0.001f && smoothMovement.y < 0.001f )
 				{
 				smoothMovingActive = false;
 				}

@@ -69,9 +69,9 @@ public class Skinable : MonoBehaviour
 						// Value 23 with 1024/100 = 10 cells per row gives row 2, index 3. The 24
 						// px remainder of each row is never used.
 						int indexesPerRow = textureSizeX/celSizeX;
-						int californianiaRow = toItemVal / indexesPerRow;
+						int row = toItemVal / indexesPerRow;
 						
-						ChangeImageCel(californianiaRow, toItemVal%indexesPerRow);
+						ChangeImageCel(row, toItemVal%indexesPerRow);
 					}
 					
 				}
@@ -107,9 +107,9 @@ public class Skinable : MonoBehaviour
 					else
 					{
 						int indexesPerRow = textureSizeX/celSizeX;
-						int californianiaRow = toItemVal / indexesPerRow;
+						int row = toItemVal / indexesPerRow;
 						
-						ChangeImageCel(californianiaRow, toItemVal%indexesPerRow);
+						ChangeImageCel(row, toItemVal%indexesPerRow);
 					}
 					
 			}

@@ -182,10 +182,10 @@ public class TipuDeng_Question : MonoBehaviour
 	
 	string GetRandomExcept(List<string> anythingButThese)
 	{
-		bool gotParity = false;
+		bool gotLetter = false;
 		string letter = String.Empty;
 		
-		while (!gotParity)
+		while (!gotLetter)
 		{
 			// Picks from the current group's four letters, so it always ends because each group
 			// holds four distinct letters.
@@ -199,7 +199,7 @@ public class TipuDeng_Question : MonoBehaviour
 			}
 			
 			if (keyisOK)
-				gotParity = true;
+				gotLetter = true;
 		}
 		
 		return letter;
@@ -213,7 +213,7 @@ public class TipuDeng_Question : MonoBehaviour
 		
 		string right = questions[currentQuestion][0];
 		// Position 0..3 of the right answer among the four buttons.
-		int random = Random.Range(0, 4);
+		int correctButtonIndex = Random.Range(0, 4);
 		extractedKeys.Add(right);
 		
 		
@@ -224,20 +224,20 @@ public class TipuDeng_Question : MonoBehaviour
 				
 		foreach(ClickableRingFeedBack l in letterButtons)
 		{
-			if (counter == random)
+			if (counter == correctButtonIndex)
 			{								
 				l.textOverride = CharTool.GetUnicodeChar(right).ToUpper();
 				l.categoryID = 1;
 				
 				// Gives 1..7 for correct sounds and 1..9 for error sounds below, so the range
 				// checks never throw.
-				int rndom = Random.Range(1, 8);
-				if (rndom > 7 || rndom < 1)
+				int randomCorrectSound = Random.Range(1, 8);
+				if (randomCorrectSound > 7 || randomCorrectSound < 1)
 				{
-					throw new Exception("sound not found " + rndom);
+					throw new Exception("sound not found " + randomCorrectSound);
 				}
 				else
-					l.actionSound = (AudioClip)Resources.Load("audio/correct/" +rndom);
+					l.actionSound = (AudioClip)Resources.Load("audio/correct/" +randomCorrectSound);
 				
 				
 			}
@@ -249,13 +249,13 @@ public class TipuDeng_Question : MonoBehaviour
 				extractedKeys.Add(notthis);
 				l.categoryID = 0;
 				
-				int rndom = Random.Range(1, 10);
-				if (rndom > 9 || rndom < 1)
+				int randomWrongSound = Random.Range(1, 10);
+				if (randomWrongSound > 9 || randomWrongSound < 1)
 				{
-					throw new Exception("sound not found " + rndom);
+					throw new Exception("sound not found " + randomWrongSound);
 				}
 				else
-					l.actionSound = (AudioClip)Resources.Load("audio/error/" +rndom);
+					l.actionSound = (AudioClip)Resources.Load("audio/error/" +randomWrongSound);
 				
 			}
 			

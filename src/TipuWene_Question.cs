@@ -49,11 +49,11 @@ public class TipuWene_Question : MonoBehaviour
 		// as distractors; a length not divisible by three throws on the last group.
 		for (int i = 0; i < CharTool.game2Q.Length ; i+=3)
 		{
-			string[] A = new string[3];
-			A[0] = CharTool.game2Q[i];
-			A[1] = CharTool.game2Q[i+1];
-			A[2] = CharTool.game2Q[i+2];
-			questions.Add(A);
+			string[] group = new string[3];
+			group[0] = CharTool.game2Q[i];
+			group[1] = CharTool.game2Q[i+1];
+			group[2] = CharTool.game2Q[i+2];
+			questions.Add(group);
 		}
 		
 		// Shuffle by 100 random pair swaps.
@@ -202,12 +202,12 @@ public class TipuWene_Question : MonoBehaviour
 		int correctButtonIndex = Random.Range(0, 3);
 		noRepeat.Add(letter);
 		
-		int texureLoadIndex = 0;
+		int buttonIndex = 0;
 		
 		
 		foreach(ClickableRingFeedBack bu in letterButtons)
 		{
-			if (texureLoadIndex == correctButtonIndex)
+			if (buttonIndex == correctButtonIndex)
 			{
 				picture.GetComponent<Alphabe_PictureClick>().pictureFileName = letter;
 				picture.GetComponent<Alphabe_PictureClick>().UpdateAppearances();
@@ -238,7 +238,7 @@ public class TipuWene_Question : MonoBehaviour
 				bu.actionSound = (AudioClip)Resources.Load("audio/error/"+randomWrongSound);
 			}
 			
-			++texureLoadIndex;
+			++buttonIndex;
 		}
 		
 		Debug.Log("LOADING audio/game2/" + letter);
