@@ -9,7 +9,7 @@ public static  class DataManager
 {
 		public static JSONObject Data;
 										
-		private static string defaults = "{'version':'PMB1','stars':'0'}";                             // HINT ABOUT DEFAULT DATA
+		private static string defaults = "{'version':'PMB1','stars':'0'}";
 	
 	public static void SaveProgress()
 	{
