@@ -26,10 +26,9 @@ public class Bounce : MonoBehaviour {
 		// Phase step per frame is 0.03 times 2000 times pi over 1000, about 0.19 radians, so speed
 		// depends on frame rate.
 		float  v =2000* (3.142f*t2);
-		float l =1000.0f;
 
 		
-		float p  =   (Mathf.Cos(v/l))*0.5f;
+		float p  =   (Mathf.Cos(v/1000.0f))*0.5f;
 		
 		// Only the rising half of the cosine is added, so the object drifts upward in pulses.
 		if (p > -0.0001)

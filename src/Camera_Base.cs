@@ -79,7 +79,7 @@ public class Camera_Base : MainCameraPick {
 		fader.renderer.material.color = new Color(fader.renderer.material.color.r,
 			fader.renderer.material.color.g,
 			fader.renderer.material.color.b,
-			(float)value);}
+			value);}
 	}
 	
 }

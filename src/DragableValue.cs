@@ -113,23 +113,23 @@ public class DragableValue : ValueBase {
 		AutoMoveSmoothFactorX = Mathf.Min(1, 10*Time.deltaTime);
 		AutoMoveSmoothFactorY = Mathf.Min(1, 10*Time.deltaTime);
 		
-		boundaries = base.GetComponent<Boundaries>();
+		boundaries = GetComponent<Boundaries>();
 		
 		if (SavePositionOnInit) SavePosition(); // automatic save on create
 	}
 	
 	public void SavePosition()
 	{
-		savedPosition =  base.transform.position;
-		AutoMoveToPosition = base.transform.position;
+		savedPosition =  transform.position;
+		AutoMoveToPosition = transform.position;
 	}
 	
 	public void RestorePosition(bool immediately)
 	{
 		if (immediately)
 		{
-			base.transform.position =  savedPosition;
-			AutoMoveToPosition = base.transform.position;
+			transform.position =  savedPosition;
+			AutoMoveToPosition = transform.position;
 		}
 		else
 		{

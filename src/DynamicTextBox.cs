@@ -111,7 +111,6 @@ public class DynamicTextBox : MonoBehaviour {
 		int lineStep = 0;
 		string[] splice = text.Split(' ');
 		string finalSplice = string.Empty;
-		string lastfinalSplice = string.Empty;
 		for(int i =0;i<splice.Length; i++){
 			string word = splice[i].Trim();
 			Debug.Log(word);
@@ -166,7 +165,6 @@ public class DynamicTextBox : MonoBehaviour {
 			}
 			
 			canMakeNewLine = false;
-			lastfinalSplice = finalSplice;
 		}
 		
 		return  finalSplice;

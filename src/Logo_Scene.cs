@@ -11,7 +11,7 @@ public class Logo_Scene : MonoBehaviour {
 	
 		// Adds its own AudioSource at start so the scene plays the logo clip without one set up in
 		// the scene.
-		audioSource = (AudioSource)gameObject.AddComponent(typeof(AudioSource));		
+		audioSource = gameObject.AddComponent<AudioSource>();		
 		audioSource.clip = soundClip;
 		audioSource.Play();
 		

@@ -7,7 +7,7 @@ public class MainCameraPick : MonoBehaviour
 {
 	public GameObject TouchPointPrefab;
 	
-	UnityEngine.GameObject touchPointGameObject;
+	GameObject touchPointGameObject;
 	
 	float touchXSpeed;
 	float touchYSpeed;
@@ -72,7 +72,7 @@ public class MainCameraPick : MonoBehaviour
 			if(Input.touchCount > 0)
 			{
 				touchDown = true;
-				ray = Camera.main.ScreenPointToRay((Vector3)Input.touches[0].position);
+				ray = Camera.main.ScreenPointToRay(Input.touches[0].position);
 			}
 		}
 		else

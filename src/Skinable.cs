@@ -137,7 +137,7 @@ public class Skinable : MonoBehaviour
 		// UV origin is bottom-left, so row 0 is the top band. With 100 px cells on 1024 px, row 0
 		// gives an offset of (1024-100)/1024 ≈ 0.902.
 		float yoffsetvalue = (float)(textureSizeY - ((row * celSizeY) + celSizeY))/(float)textureSizeY;
-		float xoffsetvalue = (float)uvScale.x*((float)index);
+		float xoffsetvalue = uvScale.x*index;
 		
 		Vector2 uvOffset = new Vector2(xoffsetvalue, yoffsetvalue);
 		renderer.material.SetTextureOffset("_MainTex", uvOffset);

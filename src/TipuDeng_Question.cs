@@ -76,9 +76,7 @@ public class TipuDeng_Question : MonoBehaviour
 			int idx1 = Random.Range(0, questions.Count);
 			int idx2 = Random.Range(0, questions.Count);
 			
-			string[] temp = new string[4];
-			
-			temp = questions[idx1];
+			string[] temp = questions[idx1];
 			questions[idx1] = questions[idx2];
 			questions[idx2] = temp;
 		}
@@ -142,7 +140,7 @@ public class TipuDeng_Question : MonoBehaviour
 			
 		case STATES.BALOONS:
 			
-			GameObject back = (GameObject)GameObject.Find("ButtonBack");
+			GameObject back = GameObject.Find("ButtonBack");
 			back.renderer.enabled = false;
 			
 			Debug.Log("complete");
@@ -217,7 +215,6 @@ public class TipuDeng_Question : MonoBehaviour
 		extractedKeys.Add(right);
 		
 		
-		string wrong = String.Empty;			
 		int counter = 0;				
 
 		
@@ -264,8 +261,7 @@ public class TipuDeng_Question : MonoBehaviour
 		}
 		
 		//get next correct answer sound
-		AudioClip c = (AudioClip)Resources.Load("audio/game1/" + right);
-		nextQuestionSoundtoPlay = c;
+		nextQuestionSoundtoPlay = (AudioClip)Resources.Load("audio/game1/" + right);
 		
 		// Later questions start at 90 degrees and wait for the success sound; the first appears
 		// flat at 0 without it.

@@ -21,14 +21,14 @@ public class TipuWene_Question : MonoBehaviour
 	private bool isVisible =false;
 	private bool isFirstQuestion;
 	
-	private TipuWene_Question.STATES rotateState;
+	private STATES rotateState;
 	private AudioClip nextQuestionSoundtoPlay;
 	
 	private int currentQuestion;
 	
 	void Start()
 	{
-		rotateState = TipuWene_Question.STATES.MAKENEWQUESTION;
+		rotateState = STATES.MAKENEWQUESTION;
 		
 		// Seeded from the second of the hour, so the question order differs between rounds.
 		Random.seed = System.DateTime.Now.Minute * 60 + System.DateTime.Now.Second;
@@ -61,10 +61,9 @@ public class TipuWene_Question : MonoBehaviour
 		{
 			int q = Random.Range(0, questions.Count);
 			int to = Random.Range(0, questions.Count);
-			string[] f = new string[3];
-			f = questions[q];
+			string[] temp = questions[q];
 			questions[q] = questions[to];
-			questions[to] = f;
+			questions[to] = temp;
 		}
 	}
 	
@@ -242,9 +241,7 @@ public class TipuWene_Question : MonoBehaviour
 		}
 		
 		Debug.Log("LOADING audio/game2/" + letter);
-		AudioClip audio = (AudioClip)Resources.Load("audio/game2/"+letter);
-		
-		nextQuestionSoundtoPlay = audio;
+		nextQuestionSoundtoPlay = (AudioClip)Resources.Load("audio/game2/"+letter);
 
 		if (!isFirstQuestion)
 		{

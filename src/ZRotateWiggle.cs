@@ -31,8 +31,6 @@ public class ZRotateWiggle : MonoBehaviour {
 		// frame rates.
 		t3 = t3 + timeT; //timestep in seconds
 		
-		float normalfreq = frequency * Time.deltaTime;
-		float normalfreqfrompersec = sampleRate * Time.deltaTime;
 		// deltaTime would cancel out, and a frame of zero time would divide zero by zero, so the
 		// argument is 3.142 * t3 * frequency / sampleRate; the defaults give 3.9275 * t3.
 		float cosarg = ((3.142f) * t3 * frequency) / sampleRate;

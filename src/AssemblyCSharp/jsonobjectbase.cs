@@ -33,7 +33,7 @@ namespace AssemblyCSharp
 			for (int i = 0; i < Count; i++)
 			{
 				// Each element must be a string holding an integer; any other element throws.
-				newarray[i] = int.Parse(((string) this[i]));
+				newarray[i] = int.Parse((string) this[i]);
 			}
 			return newarray;
 		}
@@ -45,13 +45,13 @@ namespace AssemblyCSharp
 			{
 				try
 				{
-					newarray[i] = bool.Parse(((string) this[i]));
+					newarray[i] = bool.Parse((string) this[i]);
 				}
 				catch
 				{
 					// Falls back to the numeric form: "0" gives false, any other integer gives
 					// true, and anything else throws.
-					newarray[i] = int.Parse(((string) this[i]))==0?false:true;
+					newarray[i] = int.Parse((string) this[i]) != 0;
 				}
 			}
 			return newarray;
